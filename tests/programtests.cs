@@ -90,5 +90,23 @@ namespace programtests
             Assert.DoesNotContain("1 ipconfig", output);
             Assert.DoesNotContain("downloading", output);
         }
+
+        [Fact]
+        public void ipconfig_prints_this_machines_addresses()
+        {
+            Assert.Contains("127.0.0.1", run(AppContext.BaseDirectory, "1\n1\n\n"));
+        }
+
+        [Fact]
+        public void ping_reports_four_replies()
+        {
+            Assert.Contains("4 received", run(AppContext.BaseDirectory, "1\n2\n\"127.0.0.1\"\n\n"));
+        }
+
+        [Fact]
+        public void nslookup_finds_the_name_typed_in()
+        {
+            Assert.Contains("Address: 127.0.0.1", run(AppContext.BaseDirectory, "1\n3\n -local host\n\n"));
+        }
     }
 }
