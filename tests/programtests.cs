@@ -10,7 +10,8 @@ namespace programtests
 {
     public class programtests
     {
-        // Runs the built program as a user does, with stubs/ first on PATH, and returns what it prints.
+        // Runs the built program as a user does, with stubs/ first on PATH, and returns what it prints,
+        // errors last.
         static string run(string folder, string input)
         {
             ProcessStartInfo start = new ProcessStartInfo("dotnet", "Program.dll");
@@ -18,11 +19,12 @@ namespace programtests
             start.Environment["PATH"] = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs")) + ":" + Environment.GetEnvironmentVariable("PATH");
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
             using (Process process = Process.Start(start))
             {
                 process.StandardInput.Write(input);
                 process.StandardInput.Close();
-                string output = process.StandardOutput.ReadToEnd();
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 return output;
             }
@@ -89,6 +91,13 @@ namespace programtests
             Assert.Contains("2 update the program", output);
             Assert.DoesNotContain("1 ipconfig", output);
             Assert.DoesNotContain("downloading", output);
+        }
+
+        [Fact]
+        public void choices_that_are_no_number_run_nothing()
+        {
+            Assert.DoesNotContain("Exception", run(AppContext.BaseDirectory, "x\n"));
+            Assert.DoesNotContain("Exception", run(AppContext.BaseDirectory, "1\nx\n"));
         }
 
         [Fact]

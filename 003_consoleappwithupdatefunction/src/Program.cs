@@ -12,9 +12,8 @@ namespace console_app_with_update_function
             Console.WriteLine("1 run the program");
             Console.WriteLine("2 update the program");
             Console.WriteLine("press the number of the option you choose and then press enter");
-            // Non-numeric input throws FormatException; end of input gives null, which converts to
-            // 0.
-            int choice = Convert.ToInt32(Console.ReadLine());
+            // Text that is not a whole number, values beyond the int range and end of input (null) give 0.
+            int.TryParse(Console.ReadLine(), out int choice);
             // Any number other than 1 or 2 matches neither branch, so Main returns without doing
             // anything.
             if(choice == 1)

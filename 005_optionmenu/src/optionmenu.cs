@@ -29,10 +29,9 @@ namespace optionmenu
             Console.WriteLine("2 ping");
             Console.WriteLine("3 nslookup");
             Console.WriteLine("type in the number of your choose and press enter");
-            // Convert.ToInt32 returns 0 for null input (end of stream), which matches no choice.
-            // Text that is not a whole number throws FormatException, and values beyond the int
-            // range throw OverflowException. Neither is caught here.
-            int Input = Convert.ToInt32(Console.ReadLine());
+            // Text that is not a whole number, values beyond the int range and end of input (null)
+            // give 0, which matches no choice.
+            int.TryParse(Console.ReadLine(), out int Input);
             // Any number other than 1, 2 or 3 runs nothing and returns without asking again.
             if (Input==1){  
                 ip.ipconfigrun();
